@@ -34,7 +34,7 @@ public class CatSpawner : MonoBehaviour
 					// Clearing catpower stops the same cat from being placed twice; the grey
 					// selector left behind marks it as used.
 					manager.catpower = 0;
-					GameObject clone = Instantiate(Resources.Load("Prefabs/Cat_Selector_Grey"), manager.cat.transform.position, manager.cat.transform.rotation) as GameObject;
+					Instantiate(Resources.Load("Prefabs/Cat_Selector_Grey"), manager.cat.transform.position, manager.cat.transform.rotation);
 					Destroy(manager.cat);
 				}
 			}
