@@ -8,34 +8,34 @@ public class SpinObject : TriggerObject
 	public float speed = 10.0f;
 	public bool buttonPressed;
 	public bool spinRight;
-	int i = 0;
-	int j = 0;
+	int releaseSteps = 0;
+	int pressSteps = 0;
 	void FixedUpdate()
 	{
 		if (spinRight == false)
 		{
-			if (i > 0)
+			if (releaseSteps > 0)
 			{
 				transform.Rotate(0, 0, 2);
-				i--;
+				releaseSteps--;
 			}
-			if (j > 0)
+			if (pressSteps > 0)
 			{
 				transform.Rotate(0, 0, -2);
-				j--;
+				pressSteps--;
 			}
 		}
 		else
 		{
-			if (i > 0)
+			if (releaseSteps > 0)
 			{
 				transform.Rotate(0, 0, -2);
-				i--;
+				releaseSteps--;
 			}
-			if (j > 0)
+			if (pressSteps > 0)
 			{
 				transform.Rotate(0, 0, 2);
-				j--;
+				pressSteps--;
 			}
 		}
 	}
@@ -48,13 +48,13 @@ public class SpinObject : TriggerObject
 		{
 			// Starting from 45 minus the steps still owed lets a press during a turn reverse it
 			// from the current angle.
-			j = 45 - i;
-			i = 0;
+			pressSteps = 45 - releaseSteps;
+			releaseSteps = 0;
 		}
 		else
 		{
-			i = 45 - j;
-			j = 0;
+			releaseSteps = 45 - pressSteps;
+			pressSteps = 0;
 		}
 	}
 }
